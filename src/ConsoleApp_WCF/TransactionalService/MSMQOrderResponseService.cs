@@ -6,10 +6,6 @@ using vs.com.galretro.dds.util.wcf.config;
 
 using Spring.Context;
 using Spring.Context.Support;
-using Spring.Aop.Framework;
-using Spring.Objects;
-using Spring.Objects.Factory;
-using Spring.Aop.Support;
 using vs.com.galretro.dds.util.wcf.util;
 
 namespace ConsoleApp_WCF
@@ -41,6 +37,7 @@ namespace ConsoleApp_WCF
         
         public void SubmitOrderResponse(Guid orderNo, FaultException fe)
         {
+            initialize();
             if (fe == null) 
             {
                 Console.WriteLine("INF: It's successful to process the order!\n\tOrder No.: {0}", orderNo);

@@ -12,6 +12,10 @@ using System.ServiceModel.Dispatcher;
 using System.ServiceModel.Description;
 using System.Security.Principal;
 using vs.com.dalbero.gdsbg.easbu.dci.ped.helper;
+using vs.com.dalbero.easbg.easbu.dci.ped.itf;
+using vs.com.dalbero.easbg.easbu.dci.ped.impl;
+using Spring.Context.Support;
+using System.Threading;
 
 namespace ConsoleApp_WCF
 {
@@ -19,6 +23,22 @@ namespace ConsoleApp_WCF
     {
         static void Main(string[] args)
         {
+            IDCIConfiguration configuration = new DCIConfiguration();
+            WCFHelper.IDCIConfiguration = configuration;
+            EntryPoint entryPoint = new EntryPoint(configuration, new DCILog());
+            ContextRegistry.GetContext()[configuration.GlobalParamMap["event.listeners"] as string] = entryPoint;
+
+            ServiceHost host = new ServiceHost(typeof(MSMQOrderResponseService));
+            host.Open();
+
+            entryPoint.init();
+            Thread thread = new Thread(() => entryPoint.start());
+            thread.Start();
+
+            Console.ReadLine();
+            entryPoint.stop();
+            thread.Join();
+            host.Close();
         }
 
         /// <summary>
