@@ -120,7 +120,8 @@ namespace ConsoleApp_WCF.Tests
                 // the message that a service would be answering (Mono keeps it in an internal property)
                 typeof(OperationContext).GetProperty("IncomingMessage", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(OperationContext.Current, message);
                 Assert.Null(Program.DCISoapHeaderNode);
-                message.Headers.Add(MessageHeader.CreateHeader("DCISoapHeaderNode2", "http://galretro.com/demo/CalculatorService", "{\"Key\":\"user\",\"Value\":\"xyz\"}"));
+                Program.DCISoapHeaderNode = new DCISoapHeader2 { Key = "user", Value = "xyz" };
+                message.Headers.CopyHeadersFrom(OperationContext.Current.OutgoingMessageHeaders);
                 Assert.Equal("xyz", Program.DCISoapHeaderNode.Value);
             }
         }

@@ -49,7 +49,7 @@ namespace ConsoleApp_WCF
             get
             {
                 int index;
-                index = System.ServiceModel.OperationContext.Current.IncomingMessageHeaders.FindHeader("DCISoapHeaderNode2", "http://galretro.com/demo/CalculatorService");
+                index = System.ServiceModel.OperationContext.Current.IncomingMessageHeaders.FindHeader("DCISoapHeaderNode", "http://galretro.com/demo/CalculatorService");
 
                 if (index >= 0)
                 {
