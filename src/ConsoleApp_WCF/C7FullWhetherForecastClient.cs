@@ -14,7 +14,7 @@ namespace ConsoleApp_WCF
 
         public C7BasicWhetherInfo GetBasicWhetherInfo(string postalcode)
         {
-            return ((IC7SimpleWhetherForecast)Channel).GetBasicWhetherInfo(postalcode);
+            return Channel.GetBasicWhetherInfo(postalcode);
         }
 
         public C7WindInfo GetWindInfo(string postalcode)

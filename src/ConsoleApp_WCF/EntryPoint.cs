@@ -55,8 +55,8 @@ namespace ConsoleApp_WCF
                             DateTime.Today,
                             Guid.NewGuid(),
                             "A Company");
-                order1.OrderItems.Add(new OrderItem(Guid.NewGuid(), "PC", (decimal)5000, 20));
-                order1.OrderItems.Add(new OrderItem(Guid.NewGuid(), "Printer", (decimal)7000, 2));
+                order1.OrderItems.Add(new OrderItem(Guid.NewGuid(), "PC", 5000, 20));
+                order1.OrderItems.Add(new OrderItem(Guid.NewGuid(), "Printer", 7000, 2));
 
                 Console.WriteLine("Submit order to server");
                 OrderResponseContext.Current = orderResponseContext;

@@ -53,8 +53,7 @@ namespace ConsoleApp_WCF
 
                 if (index >= 0)
                 {
-                    String h = System.ServiceModel.OperationContext.Current.IncomingMessageHeaders.GetHeader<String>(index).ToString();
-                    return JsonHelper.getInstance().Deserialize<DCISoapHeader2>(h);
+                    return JsonHelper.getInstance().Deserialize<DCISoapHeader2>(System.ServiceModel.OperationContext.Current.IncomingMessageHeaders.GetHeader<String>(index));
                 }
                 else
                     return null;
