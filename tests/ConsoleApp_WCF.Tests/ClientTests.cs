@@ -46,9 +46,8 @@ namespace ConsoleApp_WCF.Tests
             Assert.Equal(111, calculator.Add(100, 11));
             Assert.Equal(89, calculator.Subtract(100, 11));
 
-            string server = m_Servers.WaitFor("Subtract = 89");
-            Assert.Contains("CalculatorService/Add = 111\n\theader DCISoapHeaderNode = RRR\n", server);
-            Assert.Contains("CalculatorService/Subtract = 89\n", server);
+            m_Servers.WaitFor("CalculatorService/Add = 111\n\theader DCISoapHeaderNode = RRR\n");
+            string server = m_Servers.WaitFor("CalculatorService/Subtract = 89\n");
             Assert.DoesNotContain("Subtract = 89\n\theader", server);
         }
 
@@ -58,7 +57,7 @@ namespace ConsoleApp_WCF.Tests
             ISkyTiger_MACListImporter.SkyTiger_MACListImporterServiceClient client = new ISkyTiger_MACListImporter.SkyTiger_MACListImporterServiceClient(tcp, new EndpointAddress("net.tcp://localhost:9006/MACListImporter"));
 
             Assert.Equal(13, client.test(6, 7));
-            Assert.Contains("test = 13\n\theader DCISoapHeader = 456\n", m_Servers.WaitFor("test = 13"));
+            m_Servers.WaitFor("test = 13\n\theader DCISoapHeader = 456\n");
         }
 
         [Fact]
@@ -112,7 +111,7 @@ namespace ConsoleApp_WCF.Tests
                 Program.DCISoapHeaderNode = new DCISoapHeader2 { Key = "user", Value = "abc" };
                 Assert.Equal(42, calculator.Multiply(6, 7));
             }
-            Assert.Contains("Multiply = 42\n\theader DCISoapHeaderNode = {\"Key\":\"user\",\"Value\":\"abc\"}\n", m_Servers.WaitFor("Multiply = 42"));
+            m_Servers.WaitFor("Multiply = 42\n\theader DCISoapHeaderNode = {\"Key\":\"user\",\"Value\":\"abc\"}\n");
 
             Message message = Message.CreateMessage(MessageVersion.Soap12WSAddressing10, "urn:test");
             using (new OperationContextScope((IContextChannel)calculator))

@@ -57,7 +57,7 @@ namespace ConsoleApp_WCF.Tests
             Match answer = Regex.Match(output.ToString(), @"INF: It's successful to process the order!\n\tOrder No\.: (\S+)\nEventArg => \1\n");
             Assert.True(answer.Success, output.ToString());
             Assert.Contains("EntryPoint.Intertimer_Tick(): down.", output.ToString());
-            string server = m_Servers.WaitFor("Order " + answer.Groups[1].Value);
+            string server = m_Servers.WaitFor("\tPrinter x2 at 7000\n\tTotal: 114000\n");
             Assert.Matches(@"Order " + answer.Groups[1].Value + @" of A Company, .*:\n\tPC x20 at 5000\n\tPrinter x2 at 7000\n\tTotal: 114000\n", server);
         }
 
