@@ -91,9 +91,9 @@ namespace ConsoleApp_WCF
         {
             get
             {
-                return EventArgs =>
+                return eventArgs =>
                 {
-                    foreach (var item in EventArgs)
+                    foreach (var item in eventArgs)
                     {
                         Console.WriteLine("EventArg => {0}", item);
                     }

@@ -28,9 +28,9 @@ namespace ConsoleApp_WCF
 
                 foreach (var item in arrListeners)
                 {
-                    IWCFEventListener wCFEventListener = (IWCFEventListener)(context[item.Trim()]);
+                    IWCFEventListener eventListener = (IWCFEventListener)(context[item.Trim()]);
 
-                    this.on("SubmitOrderResponse", wCFEventListener.WCFEventListener);
+                    this.on("SubmitOrderResponse", eventListener.WCFEventListener);
                 }
             }
         }
